@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Succeeds once room interest is used up. The inspector then switches to full follow interest.
+/// </summary>
+public class EvaluateInterestInRoom : Branch<CharacterData>
+{
+    public override BranchStatus Process(CharacterData context)
+    {
+        if (context.investigateDeath)
+        {
+            Debug.Log(context);
+        }
+
+        if (context.InterestInRoom == 0)
+        {
+            if (context.Type == CharacterType.Inspector)
+                context.InterestInFollowing = 100;
+
+            return BranchStatus.Completed;
+        }
+
+        return BranchStatus.Failed;
+    }
+}
