@@ -9,9 +9,8 @@ public class ChangeRooms : Call
 {
     protected override void DoCall(CharacterData context)
     {
-        var targetList = context.roomsVisited;
-        // This edits the character's own roomsVisited list; OnRoomChange puts the room back on
-        // arrival.
+        // A copy, so the character's own roomsVisited keeps every room.
+        var targetList = new List<string>(context.roomsVisited);
         targetList.Remove(context.Room);
 
         if (targetList.Count == 0)

@@ -189,7 +189,7 @@ public class MemoryBank : Dictionary<CharacterData, CharacterMemory>
 
     /// <summary>
     /// Among the living banks other than the character's own, returns the owner whose lastSeen for
-    /// that character is smallest. Throws if a bank lacks an entry for it.
+    /// that character is latest. Throws if a bank lacks an entry for it.
     /// </summary>
     public static CharacterData FindLastWitnessOf(CharacterData character)
     {
@@ -205,7 +205,7 @@ public class MemoryBank : Dictionary<CharacterData, CharacterMemory>
                 }
                 else
                 {
-                    if (kv.Value[character].lastSeen < lastKnownLocation.Memory[character].lastSeen)
+                    if (kv.Value[character].lastSeen > lastKnownLocation.Memory[character].lastSeen)
                     {
                         lastKnownLocation = kv.Value.Owner;
                     }

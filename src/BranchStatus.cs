@@ -1,0 +1,5 @@
+public enum BranchStatus
+{
+    Completed,
+    Failed
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The character's body in the scene.
+/// </summary>
+public class CharacterCore : MonoBehaviour
+{
+}

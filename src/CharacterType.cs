@@ -1,0 +1,6 @@
+public enum CharacterType
+{
+    Player,
+    Inspector,
+    Guest
+}

@@ -1,0 +1,5 @@
+public enum FollowState
+{
+    Wander,
+    Follow
+}
