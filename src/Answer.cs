@@ -6,7 +6,7 @@ using UnityEngine;
 public class Answer
 {
     public string Text { get; private set; }
-    public Message Reply { get; private set; }
+    public Message Reply { get; set; }
     public AnswerFunction Function { get; set; }
     public Color Colour { get; private set; }
 

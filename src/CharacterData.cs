@@ -509,19 +509,17 @@ public class CharacterData
     }
 
     /// <summary>
-    /// Queues a follow order on the player whatever the trust. With inspector type or trust above
-    /// 50 it queues a second one and adds 5 trust.
+    /// Only the inspector, or a character trusting the player above 50, follows the player; it adds
+    /// 5 trust and its response becomes the chosen answer's reply.
     /// </summary>
     public void FollowRequest(AnswerList a)
     {
         if (this.Type == CharacterType.Inspector || Memory[player].Trust > 50)
         {
-            var m = new Message(this, GameManagement.GetMessage(Type, "follow_response_yes"));
+            a.answers[a.index].Reply = new Message(this, GameManagement.GetMessage(Type, "follow_response_yes"));
             Profile.AddCall(new FollowMe(player, FollowState.Follow));
             Memory[player].Trust += 5;
         }
-
-        Profile.AddCall(new FollowMe(player, FollowState.Follow));
     }
 
     /// <summary>
@@ -606,8 +604,8 @@ public class CharacterData
                 // Go to the left and right of the desired destination to find an empty spot, starting small then increasing by a random step each loop.
                 while (WallPair.IsValid(targetRoom, newTarget + offset, this.bounds) || WallPair.IsValid(targetRoom, newTarget - offset, this.bounds))
                 {
-                    var leftIsClear = true;
-                    var rightIsClear = true;
+                    var leftIsClear = WallPair.IsValid(targetRoom, newTarget - offset, this.bounds);
+                    var rightIsClear = WallPair.IsValid(targetRoom, newTarget + offset, this.bounds);
 
                     // Check to see if there is an open spot on the right.
                     foreach (var player in sameTargetRoomProfiles)

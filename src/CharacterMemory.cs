@@ -72,7 +72,7 @@ public class CharacterMemory
             }
             else
             {
-                trust = UnityEngine.Random.Range(trust - 25, trust + 25);
+                trust = Mathf.Clamp(UnityEngine.Random.Range(trust - 25, trust + 25), -100, 100);
             }
         }
         else

@@ -111,6 +111,15 @@ public class GameManagement : MonoBehaviour
     }
 
     /// <summary>
+    /// When the scene unloads, the cast's memory banks leave the registry with it.
+    /// </summary>
+    private void OnDestroy()
+    {
+        foreach (var profile in CharacterProfile.Characters)
+            profile.Context.Memory.Release();
+    }
+
+    /// <summary>
     /// The whole cast in the order of CharacterProfile.Characters, or only the living in that order.
     /// </summary>
     public static List<CharacterProfile> GetCharacters(bool includeDead)

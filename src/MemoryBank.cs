@@ -35,6 +35,11 @@ public class MemoryBank : Dictionary<CharacterData, CharacterMemory>
         banks.Remove(Owner);
     }
 
+    public void Release()
+    {
+        banks.Remove(Owner);
+    }
+
     /// <summary>
     /// The owner's own key has to be added before the new entry is built, because CharacterMemory
     /// reads the other side's bank.

@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,14 +7,18 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts a game as the host does, with the memory-bank registry emptied as in a new process.
+/// Starts a game as the host does; as on a scene reload, the game before it is destroyed first.
 /// </summary>
 public static class Game
 {
+    private static GameObject game;
+
     public static GameObject Start()
     {
-        ((IDictionary)typeof(MemoryBank).GetField("banks", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-        var game = new GameObject();
+        if (game != null)
+            GameObject.Destroy(game);
+
+        game = new GameObject();
         game.AddComponent<GameManagement>();
 
         return game;

@@ -99,7 +99,7 @@ public class SimulationTests
     }
 
     [Fact]
-    public void GuestsHeadingForOneRoomSpreadOut()
+    public void GuestsHeadingForOneRoomSpreadOutBetweenItsWalls()
     {
         var game = Game.Start();
         var room = GameManagement.Manager.rooms[0];
@@ -119,6 +119,14 @@ public class SimulationTests
             foreach (var other in guests.Where(g => g != guest))
                 Assert.True(Mathf.Abs(guest.Target - other.Target) >= CharacterData.scatterDistance);
         }
+
+        var alone = guests[0];
+        foreach (var other in GameManagement.GetCharacters(false).Skip(1).Select(p => p.Context).Where(c => c != alone))
+            other.SetTarget(0, GameManagement.Manager.rooms[1], false);
+        alone.position.x = 100;
+        var nearWall = GameManagement.Manager.sceneBounds[room].rightWall.min.x - 0.01f;
+        for (int i = 0; i < 10; i++)
+            Assert.True(WallPair.IsValid(room, alone.ScatterTarget(nearWall, room), alone.bounds));
     }
 
     [Fact]
@@ -153,5 +161,8 @@ public class SimulationTests
             cast[i].Memory[cast[5]].lastSeen = seen[i];
 
         Assert.Equal(cast[1], MemoryBank.FindLastWitnessOf(cast[5]));
+
+        Game.Start();
+        Assert.NotNull(MemoryBank.FindLastWitnessOf(Game.Character(5)));
     }
 }

@@ -119,7 +119,7 @@ public class TalkingTests
     }
 
     [Fact]
-    public void AskedToFollowTheCharacterFollowsThePlayerAndTheTrustingOnesTrustMore()
+    public void AskedToFollowTheInspectorAndTheTrustingFollowThePlayerAndTrustItMore()
     {
         var game = Game.Start();
         var player = Game.Character(0);
@@ -127,20 +127,25 @@ public class TalkingTests
         followers[0].Memory[player].Trust = 0;
         followers[1].Memory[player].Trust = 60;
         followers[2].Memory[player].Trust = 50;
-        foreach (var follower in followers)
+        var replies = followers.Select(follower =>
         {
+            follower.GetMessage();
             follower.frameCounter = 0;
-            follower.FollowRequest(follower.GetMessage().Answers);
-        }
+            var request = new AnswerList();
+            request.Add("Follow me.", null, follower.FollowRequest);
+            return request.Choose(0);
+        }).ToList();
 
+        Assert.Equal(new[] { 1, 1, 0 }, followers.Select(f => f.calls.Count));
+        Assert.Equal(new[] { "Lead the way.", "Very well, I'll come along.", null }, replies.Select(r => r?.Text));
         game.RunFrame();
         Assert.Equal(new float[] { 5, 65, 50 }, followers.Select(f => f.Memory[player].Trust));
-        Assert.All(followers, f => Assert.True(f.isFollowing && f.targetCharacter == player));
+        Assert.Equal(new[] { true, true, false }, followers.Select(f => f.isFollowing && f.targetCharacter == player));
 
         var room = GameManagement.Manager.rooms.First(r => r != player.Room);
         player.SetTarget(WallPair.GetCenter(room), room);
         game.RunFrame();
         game.RunFrame();
-        Assert.All(followers, f => Assert.Equal(room, f.Room));
+        Assert.All(followers.Take(2), f => Assert.Equal(room, f.Room));
     }
 }

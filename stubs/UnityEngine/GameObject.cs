@@ -1,5 +1,6 @@
 // Stands in for the Unity engine's GameObject. As in Unity, a behaviour's private Awake runs when it
-// is added, and its private Update once a frame; RunFrame is the engine's frame loop for this object.
+// is added, its private Update once a frame and its private OnDestroy when the object is destroyed;
+// RunFrame is the engine's frame loop for this object.
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -41,6 +42,17 @@ namespace UnityEngine
                 Send(component, "Update");
 
             Time.time += Time.deltaTime;
+        }
+
+        /// <summary>
+        /// Destroys the object at once, as a scene unload does: every behaviour's OnDestroy runs.
+        /// </summary>
+        public static void Destroy(GameObject gameObject)
+        {
+            foreach (var component in gameObject.components)
+                Send(component, "OnDestroy");
+
+            gameObject.components.Clear();
         }
 
         private static void Send(Component component, string message)
