@@ -24,6 +24,6 @@ public class ChangeRooms : Call
         // is 0 to 2, so index 3 is the most likely.
         var roomIndex = UnityEngine.Random.Range(UnityEngine.Random.Range(0, targetList.Count - 1), targetList.Count);
         
-        context.SetRandomTargetInRoom(targetList[(int)roomIndex]);
+        context.SetRandomTargetInRoom(targetList[roomIndex]);
     }
 }

@@ -298,7 +298,6 @@ public class CharacterData
 		AnswerList list = new AnswerList();
 
         AnswerList list2 = new AnswerList();
-        list2 = new AnswerList();
 
         AnswerList listOfOpinions = new AnswerList();
 
