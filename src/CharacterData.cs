@@ -90,9 +90,9 @@ public class CharacterData
         for (int i = 0; i < this.roomsVisited.Count; i++)
         {
             var index = UnityEngine.Random.Range(0, this.roomsVisited.Count);
-            var tempVar = this.roomsVisited[i];
+            var visited = this.roomsVisited[i];
             this.roomsVisited[i] = this.roomsVisited[index];
-            this.roomsVisited[index] = tempVar;
+            this.roomsVisited[index] = visited;
         }
 
         interestInRoom      = UnityEngine.Random.Range(0, 25);
@@ -251,12 +251,12 @@ public class CharacterData
         get
         {
             int count = 0;
-            foreach (var followMe in GameManagement.GetCharacters(false))
+            foreach (var profile in GameManagement.GetCharacters(false))
             {
-                if (followMe.Context.targetCharacter == this &&
-                    followMe.Context.isFollowing)
+                if (profile.Context.targetCharacter == this &&
+                    profile.Context.isFollowing)
                 {
-                    count += 1 + followMe.Context.FollowMeCount;
+                    count += 1 + profile.Context.FollowMeCount;
                 } 
             }
 
@@ -378,11 +378,11 @@ public class CharacterData
         }
 
         listOfOpinions.Add("Nevermind.", new Message(this, "Ok."));
-        CharacterProfile lowestTrust = Memory.GetLeastTrustedCharacter().Profile;
-        list2.Add("Who do you think is the killer?", new Message(this, "I bet it's " + lowestTrust.Name + "."));
+        CharacterProfile leastTrusted = Memory.GetLeastTrustedCharacter().Profile;
+        list2.Add("Who do you think is the killer?", new Message(this, "I bet it's " + leastTrusted.Name + "."));
 
-        lowestTrust = Memory.GetMostTrustedCharacter().Profile;
-        list2.Add("Who do you think we can trust?", new Message(this, "I think " + lowestTrust.Name + " is trustworthy."));
+        var mostTrusted = Memory.GetMostTrustedCharacter().Profile;
+        list2.Add("Who do you think we can trust?", new Message(this, "I think " + mostTrusted.Name + " is trustworthy."));
 
         list2.Add("Do you trust...?", new Message(this, "Who?", listOfOpinions));
 
@@ -607,13 +607,13 @@ public class CharacterData
                     var rightIsClear = WallPair.IsValid(targetRoom, newTarget + offset, this.bounds);
 
                     // Check to see if there is an open spot on the right.
-                    foreach (var player in sameTargetRoomProfiles)
+                    foreach (var other in sameTargetRoomProfiles)
                     {
-                        if (player.Type == CharacterType.Player || player.Context == this)
+                        if (other.Type == CharacterType.Player || other.Context == this)
                             continue;
 
                         // Check if other characters already have this point as a destination.
-                        var inRange = (Mathf.Abs(player.Context.target - (newTarget + offset)) < dist && player.Context.Room == targetRoom);
+                        var inRange = (Mathf.Abs(other.Context.target - (newTarget + offset)) < dist && other.Context.Room == targetRoom);
                         var outofBounds = !WallPair.IsValid(targetRoom, newTarget + offset, this.bounds);
 
                         if (inRange || outofBounds)
@@ -628,13 +628,13 @@ public class CharacterData
                         rtnRightFound = true;
                     }
 
-                    foreach (var player in sameTargetRoomProfiles)
+                    foreach (var other in sameTargetRoomProfiles)
                     {
-                        if (player.Type == CharacterType.Player || player.Context == this)
+                        if (other.Type == CharacterType.Player || other.Context == this)
                             continue;
                         
                         // Check if other characters already have this point as a destination.
-                        var inRange = (Mathf.Abs(player.Context.target - (newTarget - offset)) < dist && player.Context.Room == targetRoom);
+                        var inRange = (Mathf.Abs(other.Context.target - (newTarget - offset)) < dist && other.Context.Room == targetRoom);
                         var outofBounds = !WallPair.IsValid(targetRoom, newTarget - offset, this.bounds);
 
                         if (inRange || outofBounds) 

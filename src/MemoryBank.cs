@@ -103,22 +103,22 @@ public class MemoryBank : Dictionary<CharacterData, CharacterMemory>
 
     public CharacterData GetLeastTrustedCharacter()
     {
-        CharacterData mostTrusted = null;
-        float mostTrust = float.PositiveInfinity;
+        CharacterData leastTrusted = null;
+        float leastTrust = float.PositiveInfinity;
 
         foreach (var kv in this)
         {
             if (!kv.Value.isAlive)
                 continue;
             
-            if (kv.Value.Trust < mostTrust)
+            if (kv.Value.Trust < leastTrust)
             {
-                mostTrusted = kv.Value.Character;
-                mostTrust = kv.Value.Trust;
+                leastTrusted = kv.Value.Character;
+                leastTrust = kv.Value.Trust;
             }
         }
         
-        return mostTrusted;
+        return leastTrusted;
     }
 
 
@@ -142,20 +142,20 @@ public class MemoryBank : Dictionary<CharacterData, CharacterMemory>
 
     public CharacterData GetLeastTrustedCharacterInRoom()
     {
-        CharacterData mostTrusted = null;
-        float mostTrust = float.PositiveInfinity;
+        CharacterData leastTrusted = null;
+        float leastTrust = float.PositiveInfinity;
         
         foreach (var kv in this)
         {
             if (Owner.Room == kv.Value.Character.Room && kv.Value.Character.isAlive && 
-                kv.Value.Trust < mostTrust)
+                kv.Value.Trust < leastTrust)
             {
-                mostTrusted = kv.Value.Character;
-                mostTrust = kv.Value.Trust;
+                leastTrusted = kv.Value.Character;
+                leastTrust = kv.Value.Trust;
             }
         }
         
-        return mostTrusted;
+        return leastTrusted;
     }
 
     public CharacterData GetMostTrustedCharacterNotInRoom()
@@ -198,28 +198,28 @@ public class MemoryBank : Dictionary<CharacterData, CharacterMemory>
     /// </summary>
     public static CharacterData FindLastWitnessOf(CharacterData character)
     {
-        CharacterData lastKnownLocation = null;
+        CharacterData lastWitness = null;
 
         foreach (var kv in banks)
         {
             if (kv.Value.Owner != character && kv.Value.Owner.isAlive)
             {
-                if (lastKnownLocation == null)
+                if (lastWitness == null)
                 {
-                    lastKnownLocation = kv.Value.Owner;
+                    lastWitness = kv.Value.Owner;
                 }
                 else
                 {
-                    if (kv.Value[character].lastSeen > lastKnownLocation.Memory[character].lastSeen)
+                    if (kv.Value[character].lastSeen > lastWitness.Memory[character].lastSeen)
                     {
-                        lastKnownLocation = kv.Value.Owner;
+                        lastWitness = kv.Value.Owner;
                     }
                 }
             }
         }
 
-        if (lastKnownLocation != null)
-            return lastKnownLocation;
+        if (lastWitness != null)
+            return lastWitness;
 
         return null;
     }
