@@ -106,19 +106,19 @@ public class CharacterData
     public int InterestInRoom
     {
         get { return interestInRoom; }
-        set { interestInRoom = Mathf.Clamp(value, 0, 100); }
+        set { interestInRoom = Mathf.Clamp(value, 0, ROOM_INTEREST_MAX); }
     }
 
     public int InterestInFollowing
     {
         get { return interestInFollowing; }
-        set { interestInFollowing = Mathf.Clamp(value, 0, 100); }
+        set { interestInFollowing = Mathf.Clamp(value, 0, FOLLOW_INTEREST_MAX); }
     }
 
     public int InterestInCharacter
     {
         get { return interestInCharacter; }
-        set { interestInCharacter = Mathf.Clamp(value, 0, 100); }
+        set { interestInCharacter = Mathf.Clamp(value, 0, QUESTION_INTEREST_MAX); }
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ public class EvaluateInterestInRoom : Branch<CharacterData>
         if (context.InterestInRoom == 0)
         {
             if (context.Type == CharacterType.Inspector)
-                context.InterestInFollowing = 100;
+                context.InterestInFollowing = context.FOLLOW_INTEREST_MAX;
 
             return BranchStatus.Completed;
         }
