@@ -32,7 +32,7 @@ public class MemoryBank : Dictionary<CharacterData, CharacterMemory>
     /// </summary>
     ~MemoryBank()
     {
-        banks.Remove(Owner);
+        Release();
     }
 
     public void Release()
