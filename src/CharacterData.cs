@@ -614,9 +614,8 @@ public class CharacterData
 
                         // Check if other characters already have this point as a destination.
                         var inRange = (Mathf.Abs(other.Context.target - (newTarget + offset)) < dist && other.Context.Room == targetRoom);
-                        var outofBounds = !WallPair.IsValid(targetRoom, newTarget + offset, this.bounds);
 
-                        if (inRange || outofBounds)
+                        if (inRange)
                         {
                             rightIsClear = false;
                         } 
@@ -635,9 +634,8 @@ public class CharacterData
                         
                         // Check if other characters already have this point as a destination.
                         var inRange = (Mathf.Abs(other.Context.target - (newTarget - offset)) < dist && other.Context.Room == targetRoom);
-                        var outofBounds = !WallPair.IsValid(targetRoom, newTarget - offset, this.bounds);
 
-                        if (inRange || outofBounds) 
+                        if (inRange) 
                             leftIsClear = false;
                     }
                     
