@@ -381,7 +381,7 @@ public class CharacterData
         CharacterProfile leastTrusted = Memory.GetLeastTrustedCharacter().Profile;
         list2.Add("Who do you think is the killer?", new Message(this, "I bet it's " + leastTrusted.Name + "."));
 
-        var mostTrusted = Memory.GetMostTrustedCharacter().Profile;
+        CharacterProfile mostTrusted = Memory.GetMostTrustedCharacter().Profile;
         list2.Add("Who do you think we can trust?", new Message(this, "I think " + mostTrusted.Name + " is trustworthy."));
 
         list2.Add("Do you trust...?", new Message(this, "Who?", listOfOpinions));
